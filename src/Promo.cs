@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Promo : MonoBehaviour
+{
+    public string url = "";
+
+    public void OnPromo()
+    {
+        Application.OpenURL(url);
+    }
+}
