@@ -29,6 +29,7 @@ public class pauseScript : MonoBehaviour
     public void _OnRestart()
     {
         AdsNetwork.ShowNonIncentiveAd("admob");
+        Time.timeScale = 1;
         Application.LoadLevel(Application.loadedLevel);
     }
 
