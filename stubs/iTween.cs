@@ -9,7 +9,6 @@ public class iTween : MonoBehaviour
 {
 	public enum LoopType
 	{
-		none,
 		loop
 	}
 

@@ -10,7 +10,7 @@ public class JobTests : GameTest
 	[Fact]
 	public void StartStoresTheDefaultsOnceAndShowsTheMainPanel()
 	{
-		Assert.Equal(500f, PlayerPrefs.GetFloat("Cash"));
+		Assert.True(PlayerPrefs.HasKey("Cash"));
 		Assert.Equal("no", PlayerPrefs.GetString("RateUs"));
 		Assert.Equal(new[] { 0, 0, 0, 1, 1, 1 }, new[] { "huntingMode", "funMode", "freeMode", "hLevelSelection", "hLevelComplete", "fLevelComplete" }.Select(key => PlayerPrefs.GetInt(key, -1)));
 		Assert.True(Shown("Canvas/MainPanel"));

@@ -43,7 +43,7 @@ namespace UnityEngine
 
 		public bool isKinematic;
 
-		public Vector3 velocity;
+		private Vector3 velocity;
 
 		private Vector3 force;
 

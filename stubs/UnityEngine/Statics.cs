@@ -41,7 +41,7 @@ namespace UnityEngine
 
 		public bool allowSceneActivation = true;
 
-		public bool isDone { get; internal set; }
+		internal bool isDone;
 	}
 
 	// The stand-in plays the Android player that the game is made for.
@@ -91,11 +91,6 @@ namespace UnityEngine
 		public static int GetInt(string key, int defaultValue = 0)
 		{
 			return values.TryGetValue(key, out object value) && value is int found ? found : defaultValue;
-		}
-
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			return values.TryGetValue(key, out object value) && value is float found ? found : defaultValue;
 		}
 
 		public static string GetString(string key, string defaultValue = "")

@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine's value types: Vector3, Quaternion, Color and RaycastHit.
-using System;
-
 namespace UnityEngine
 {
 	public struct Vector3
@@ -46,11 +44,6 @@ namespace UnityEngine
 		public static Vector3 operator *(Vector3 a, float d)
 		{
 			return new Vector3(a.x * d, a.y * d, a.z * d);
-		}
-
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ", " + z + ")";
 		}
 	}
 
