@@ -53,7 +53,7 @@ public static class Host
 		{
 			return array.Clone();
 		}
-		return value is ICollection ? Activator.CreateInstance(value.GetType()) : value;
+		return value is IEnumerable && !(value is string) ? Activator.CreateInstance(value.GetType()) : value;
 	}
 
 	public static void Do(string line)

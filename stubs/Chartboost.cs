@@ -6,59 +6,41 @@ namespace ChartboostSDK
 {
 	public class CBLocation
 	{
-		private static CBLocation homeScreen;
-
-		internal string name;
-
-		private CBLocation(string name)
-		{
-			this.name = name;
-		}
-
-		public static CBLocation HomeScreen
-		{
-			get
-			{
-				if (homeScreen == null)
-				{
-					homeScreen = new CBLocation("Home Screen");
-				}
-				return homeScreen;
-			}
-		}
+		public static CBLocation HomeScreen = new CBLocation();
 	}
 
 	public static class Chartboost
 	{
-		// Names of the locations that hold a cached ad, one set per ad kind.
-		private static HashSet<string> interstitials;
-		private static HashSet<string> rewardedVideos;
+		// The locations that hold a cached ad, one set per ad kind.
+		private static HashSet<CBLocation> interstitials = new HashSet<CBLocation>();
+
+		private static HashSet<CBLocation> rewardedVideos = new HashSet<CBLocation>();
 
 		public static event Action<CBLocation, int> didCompleteRewardedVideo;
 
 		public static void cacheInterstitial(CBLocation location)
 		{
-			Cached(ref interstitials).Add(location.name);
+			interstitials.Add(location);
 		}
 
 		public static void cacheRewardedVideo(CBLocation location)
 		{
-			Cached(ref rewardedVideos).Add(location.name);
+			rewardedVideos.Add(location);
 		}
 
 		public static bool hasInterstitial(CBLocation location)
 		{
-			return Cached(ref interstitials).Contains(location.name);
+			return interstitials.Contains(location);
 		}
 
 		public static bool hasRewardedVideo(CBLocation location)
 		{
-			return Cached(ref rewardedVideos).Contains(location.name);
+			return rewardedVideos.Contains(location);
 		}
 
 		public static void showInterstitial(CBLocation location)
 		{
-			if (Cached(ref interstitials).Remove(location.name))
+			if (interstitials.Remove(location))
 			{
 				Console.WriteLine("ad: chartboost interstitial");
 			}
@@ -66,7 +48,7 @@ namespace ChartboostSDK
 
 		public static void showRewardedVideo(CBLocation location)
 		{
-			if (Cached(ref rewardedVideos).Remove(location.name))
+			if (rewardedVideos.Remove(location))
 			{
 				Console.WriteLine("ad: chartboost rewarded video");
 				Action<CBLocation, int> completed = didCompleteRewardedVideo;
@@ -75,15 +57,6 @@ namespace ChartboostSDK
 					completed(location, 1);
 				}
 			}
-		}
-
-		private static HashSet<string> Cached(ref HashSet<string> set)
-		{
-			if (set == null)
-			{
-				set = new HashSet<string>();
-			}
-			return set;
 		}
 	}
 }
