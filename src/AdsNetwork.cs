@@ -160,10 +160,11 @@ public class AdsNetwork : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// An Admob interstitial object is single use, so a closed one is replaced with a fresh
-	/// request.
+	/// An Admob interstitial object is single use, so a closed one is destroyed and replaced with
+	/// a fresh request.
 	/// </summary>
 	private void HandleAdmobInterstitialOnAdClosed(object sender, EventArgs args){
+		admobInterstitial.Destroy();
 		LoadAdmobInterstitial();
 		
 	}

@@ -17,6 +17,7 @@ public class BannerPromotion : MonoBehaviour
 		// Restarts at banner 1 on every enable; Unity stops the coroutine when the object is
 		// disabled.
 		adId = 1;
+		LoadAd();
 		adLoop = AdLoop();
 		StartCoroutine(adLoop);
 
@@ -25,8 +26,7 @@ public class BannerPromotion : MonoBehaviour
 
 	private IEnumerator AdLoop()
 	{
-		// The first switch happens after 5 seconds, so until then the Image shows whatever sprite
-		// it already had.
+		// The first switch happens after 5 seconds, so until then the Image shows banner 1.
 		while (true)
 		{
 			// wait

@@ -93,7 +93,7 @@ public class Constant : MonoBehaviour {
 	public static string GalvodexURLMoreApp_IOS = "https://itunes.apple.com/us/developer/northwind-studio/id1191148884";
 	public static string GalvodexURLRate_IOS = "https://itunes.apple.com/us/app/counter-terrorist-war-shoot-action-game/id1225142810?mt=8";
 
-	public static string TorterenURLMoreApp_Android = "https://play.google.com/store/apps/details?id=Contoso+Works";
+	public static string TorterenURLMoreApp_Android = "https://play.google.com/store/apps/developer?id=Contoso+Works";
 	public static string TorterenURLRate_Android = "https://play.google.com/store/apps/details?id=com.example.american.shooter.commando.fps";
 	public static string TorterenURLMoreApp_IOS = "";
 	public static string TorterenURLRate_IOS = "";

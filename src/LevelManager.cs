@@ -36,7 +36,7 @@ public class LevelManager : MonoBehaviour
 			this.lockImg[i].SetActive(false);
 			this.replaceImage[i].SetActive(false);
 		}
-		this.IncreaseIndex = this.unLockCount;
+		this.IncreaseIndex = Mathf.Min(this.unLockCount, 8);
 		// Selects the highest unlocked level on open; a count of 0 would make OnClickLevel read
 		// index -1.
 		this.OnClickLevel(this.unLockCount);

@@ -16,9 +16,9 @@ public class baloonScript : MonoBehaviour {
 		// Only the collider tagged FishFront releases the balloon, handing it over to physics.
 		if (col.gameObject.tag == "FishFront") {
             AudioManager._Instance.OnHuntingFishSound(clip);
-            rb.AddForce (Vector3.up *val,ForceMode.Acceleration);
 			rb.useGravity = true;
 			rb.isKinematic = false;
+            rb.AddForce (Vector3.up *val,ForceMode.Acceleration);
 		}
 	}
 }

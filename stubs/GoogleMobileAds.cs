@@ -108,6 +108,13 @@ namespace GoogleMobileAds.Api
 				closed(this, EventArgs.Empty);
 			}
 		}
+
+		// Frees the ad: it can no longer be shown and calls no handler.
+		public void Destroy()
+		{
+			loaded = false;
+			OnAdClosed = null;
+		}
 	}
 
 	public class RewardBasedVideoAd

@@ -47,9 +47,13 @@ namespace UnityEngine
 
 		private Vector3 force;
 
+		// As in the engine, a kinematic body takes no force.
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
-			this.force = this.force + force;
+			if (!isKinematic)
+			{
+				this.force = this.force + force;
+			}
 		}
 
 		internal void Move(float deltaTime)

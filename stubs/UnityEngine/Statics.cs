@@ -144,6 +144,14 @@ namespace UnityEngine
 		}
 	}
 
+	public static class Mathf
+	{
+		public static int Min(int a, int b)
+		{
+			return System.Math.Min(a, b);
+		}
+	}
+
 	// The art is missing: each asset is blank, named after the last part of its path.
 	public static class Resources
 	{
