@@ -51,7 +51,6 @@ public class GamePlayController : MonoBehaviour
 		{
 			// Neither mode set leaves totalTime and TotalRing at 0, so Update treats the level as
 			// complete on the first frame.
-			int @int = PlayerPrefs.GetInt("freeMode");
 		}
 		Debug.Log("Total Enemy===" + Constant.TotalRing);
 		Debug.Log("Killed Enemy===" + Constant.RingCount);
@@ -100,12 +99,7 @@ public class GamePlayController : MonoBehaviour
 		}
 		if (this.lblKill)
 		{
-			this.lblKill.text = string.Concat(new object[]
-			{
-				Constant.RingCount,
-				"/",
-				Constant.TotalRing
-			});
+			this.lblKill.text = Constant.RingCount + "/" + Constant.TotalRing;
 		}
 		if (Constant.isTimeStart)
 		{
@@ -337,9 +331,8 @@ public class GamePlayController : MonoBehaviour
 		string text = string.Empty;
 		// Only the last state in the enumeration is kept, so these helpers assume one clip per
 		// Animation.
-		foreach (object obj2 in animation)
+		foreach (AnimationState animationState in animation)
 		{
-			AnimationState animationState = (AnimationState)obj2;
 			text = animationState.name;
 		}
 		// Negative speed starting from the clip end plays it backwards.
@@ -353,9 +346,8 @@ public class GamePlayController : MonoBehaviour
 		obj.SetActive(true);
 		Animation animation = obj.GetComponent<Animation>();
 		string text = string.Empty;
-		foreach (object obj2 in animation)
+		foreach (AnimationState animationState in animation)
 		{
-			AnimationState animationState = (AnimationState)obj2;
 			text = animationState.name;
 		}
 		animation[text].speed = 1f;
