@@ -12,17 +12,7 @@ public class IconPromotion : MonoBehaviour
 		// that order.
 		for (int i = 1; i <= 5; i++)
 		{
-			iTween.PunchScale(base.transform.GetChild(i).gameObject, iTween.Hash(new object[]
-			{
-				"x",
-				0.1f,
-				"y",
-				0.1f,
-				"time",
-				1.5f,
-				"loopType",
-				iTween.LoopType.loop
-			}));
+			iTween.PunchScale(base.transform.GetChild(i).gameObject, iTween.Hash("x", 0.1f, "y", 0.1f, "time", 1.5f, "loopType", iTween.LoopType.loop));
 		}
 	}
 
@@ -47,8 +37,7 @@ public class IconPromotion : MonoBehaviour
 		{
 			// Range with ints excludes the upper bound, giving icon ids 1 to 10 matching
 			// Ad1..Ad10.
-			int num = UnityEngine.Random.Range(1, 11);
-			this.iconIds[i] = num;
+			this.iconIds[i] = UnityEngine.Random.Range(1, 11);
 		}
 		if (this.IsDuplicateEntryFound())
 		{
@@ -84,8 +73,7 @@ public class IconPromotion : MonoBehaviour
 	/// </summary>
 	private string SetIconBundleId(Sprite _sprite)
 	{
-		string name = _sprite.name;
-		switch (name)
+		switch (_sprite.name)
 		{
 		case "Ad1":
 			return "com.example.counter.terrorist.gun.strike";

@@ -19,10 +19,9 @@ public class mmManager : MonoBehaviour
 
 	public void _OnButtonPress(GameObject obj)
 	{
-		string name = obj.name;
 		// Button actions are chosen by GameObject name, so scene object names must match these
 		// cases.
-		switch (name)
+		switch (obj.name)
 		{
 		case "Exit":
 			if (!this.exitPanel.activeSelf)
