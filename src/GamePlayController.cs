@@ -104,21 +104,21 @@ public class GamePlayController : MonoBehaviour
 		if (Constant.isTimeStart)
 		{
 			this.totalTime -= Time.deltaTime;
-			// Truncation toward zero means num is 0 for the whole last second, e.g. totalTime 0.7
-			// gives 0, so failure triggers just before the clock reads zero.
-			int num = (int)this.totalTime;
+			// Truncation toward zero means secondsLeft is 0 for the whole last second, e.g. totalTime
+			// 0.7 gives 0, so failure triggers just before the clock reads zero.
+			int secondsLeft = (int)this.totalTime;
 			this.CalculateTime();
-			this.st = string.Empty;
-			this.st += (int)this.Minuts;
-			this.st += ":";
-			this.st += (int)this.Secont;
+			this.timeText = string.Empty;
+			this.timeText += (int)this.Minuts;
+			this.timeText += ":";
+			this.timeText += (int)this.Secont;
 			if (this.lblTime)
 			{
-				this.lblTime.text = this.st;
+				this.lblTime.text = this.timeText;
 			}
 			// OnFail guards itself with isLevelFail, so calling it every frame after time runs out
 			// only re-shows the panel.
-			if (num == 0 && !Constant.isTimeUp)
+			if (secondsLeft == 0 && !Constant.isTimeUp)
 			{
 				this.OnFail();
 			}
@@ -394,7 +394,7 @@ public class GamePlayController : MonoBehaviour
 
 	private int tempLevelNo = 1;
 
-	private string st = string.Empty;
+	private string timeText = string.Empty;
 
 	private int levelCount;
 

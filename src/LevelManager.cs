@@ -99,7 +99,7 @@ public class LevelManager : MonoBehaviour
 		// Locked levels can be highlighted but not picked; the next button is disabled for them.
 		if (val <= this.unLockCount)
 		{
-			this.temVal = val;
+			this.selectedLevel = val;
 			AudioManager._Instance.buttonSound();
 			if (PlayerPrefs.GetInt("huntingMode") == 1)
 			{
@@ -109,7 +109,7 @@ public class LevelManager : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("fLevelSelection", val);
 			}
-			this.replaceImage[this.temVal - 1].SetActive(true);
+			this.replaceImage[this.selectedLevel - 1].SetActive(true);
 			this._next.GetComponent<Button>().interactable = true;
 		}
 		else
@@ -154,16 +154,16 @@ public class LevelManager : MonoBehaviour
 	{
 		// Steps of 10 per second give 100% after ten ticks; exact float compares hold because 10
 		// adds without rounding.
-		this.perx += 10f;
-		if (this.perx == 60f)
+		this.percent += 10f;
+		if (this.percent == 60f)
 		{
 			this.ActivateScene();
 		}
-		else if (this.perx == 100f)
+		else if (this.percent == 100f)
 		{
 			base.CancelInvoke("ProgressBarCount");
 		}
-		this.bar.GetComponent<Image>().fillAmount = this.perx / 100f;
+		this.bar.GetComponent<Image>().fillAmount = this.percent / 100f;
 	}
 
 	public GameObject mainPanel;
@@ -180,7 +180,7 @@ public class LevelManager : MonoBehaviour
 
 	public Image bar;
 
-	private float perx;
+	private float percent;
 
 	public Vector3[] pos;
 
@@ -192,7 +192,7 @@ public class LevelManager : MonoBehaviour
 
 	private AsyncOperation async;
 
-	private int temVal = 1;
+	private int selectedLevel = 1;
 
 	private int IncreaseIndex = 1;
 }

@@ -59,25 +59,25 @@ public class Loading : MonoBehaviour
 
 	private void ProgressBarCount()
 	{
-		this.perx += 10f;
+		this.percent += 10f;
 		// At 60% the preloaded scene is allowed to activate; the bar keeps filling only if this
 		// object survives.
-		if (this.perx == 60f)
+		if (this.percent == 60f)
 		{
 			this.ActivateScene();
 		}
-		else if (this.perx == 100f)
+		else if (this.percent == 100f)
 		{
 			base.CancelInvoke("ProgressBarCount");
 		}
-		this.bar.GetComponent<Image>().fillAmount = this.perx / 100f;
+		this.bar.GetComponent<Image>().fillAmount = this.percent / 100f;
 	}
 
 	private AsyncOperation async;
 
 	private string sceneName = string.Empty;
 
-	private float perx;
+	private float percent;
 
 	public Image bar;
 
